@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace Main.Controller {
+	public class Rating : SceneElement {
+	}
+}
