@@ -23,8 +23,7 @@ namespace Main.Controller {
 			thisPlayer = new Model.Tournament.Player (scene.model.tournament, false, "User");
 			players.Add (thisPlayer);
 
-			// Sorted once here; later refreshes only redraw rows and never reorder them, even when
-			// diamond totals change.
+			// Sorted here and again on each refresh, as diamond totals change.
 			SortPlayerList ();
 
 			myScroller.Delegate = this;
@@ -48,6 +47,7 @@ namespace Main.Controller {
 		}
 
 		public void UpdatePlayersDiamonds () {
+			SortPlayerList ();
 			float scrollPos = myScroller.ScrollPosition;
 			myScroller.ReloadData ();
 			myScroller.ScrollPosition = scrollPos;
@@ -79,7 +79,7 @@ namespace Main.Controller {
 		public EnhancedScrollerCellView GetCellView (EnhancedScroller scroller, int dataIndex, int cellIndex) {
 			TournamentCell cellView = scroller.GetCellView (tournamentCellViewPrefab) as TournamentCell;
 
-			// Rank comes from list position, so it is only right while the list stays sorted.
+			// Rank comes from list position; the list is sorted before each reload.
 			cellView.rank.text = "#" + (dataIndex+1);
 			cellView.playerName.text = players [dataIndex].name;
 			cellView.diamond.text = Util.NumberFormatter.format (players [dataIndex].GetDiamonds());
@@ -105,6 +105,8 @@ namespace Main.Controller {
 				scene.view.tournament.ShowInfoError ("Name is too long");
 			} else {
 				scene.controller.sound.PlayClickSound ();
+				thisPlayer.name = name;
+				UpdatePlayersDiamonds ();
 				scene.view.tournament.EnterLadderMode ();
 			}
 		}

@@ -62,9 +62,7 @@ namespace Main.Model {
 				if (this.ai) {
 					string[] splitedLine = line.Split(' ');
 					this.id = int.Parse(splitedLine[0]);
-					// Parsing uses the current culture, so the decimal separator depends on the
-					// device.
-					this.percent = double.Parse (splitedLine[1]);
+					this.percent = double.Parse (splitedLine[1], System.Globalization.CultureInfo.InvariantCulture);
 					this.name = splitedLine[2];
 				} else {
 					this.name = line;
