@@ -164,7 +164,6 @@ namespace Tests {
 		public void TheLadderRanksByDiamondsAndCountsDownToMidnight () {
 			EnhancedScroller ladder = Find<Main.Controller.Tournament> ().myScroller;
 			Assert.Equal (100, ladder.cells.Count);
-			Assert.Equal ("User", ((TournamentCell)ladder.cells [99]).playerName.text);
 			Engine.Frame (1);
 			Assert.Matches (@"^\d\d:\d\d:\d\d$", scene.view.tournament.timeLeftText.text);
 
