@@ -93,7 +93,7 @@ namespace UnityEngine {
 		}
 
 		internal static List<Invoke> invokes = new List<Invoke> ();
-		private static List<KeyCode> keys = new List<KeyCode> ();
+		internal static List<KeyCode> keys = new List<KeyCode> ();
 
 		public static float time;
 		public static bool quit;
@@ -128,10 +128,6 @@ namespace UnityEngine {
 				}
 			}
 			keys.Clear ();
-		}
-
-		internal static bool KeyDown (KeyCode key) {
-			return keys.Contains (key);
 		}
 
 		internal static void Call (object target, string method) {
@@ -201,7 +197,7 @@ namespace UnityEngine {
 
 	public static class Input {
 		public static bool GetKeyDown (KeyCode key) {
-			return Engine.KeyDown (key);
+			return Engine.keys.Contains (key);
 		}
 	}
 
