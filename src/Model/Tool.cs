@@ -54,23 +54,23 @@ namespace Main.Model {
 			private Tool parent;
 
 			public string key;
-			public int spriteIndex = new int();
-			public long level = new long();
-			public long dpsPerLv = new long();
-			public long priceFactor = new long();
+			public int spriteIndex;
+			public long level;
+			public long dpsPerLv;
+			public long priceFactor;
 
 			/// <summary>
 			/// Never assigned in this class.
 			/// </summary>
 			private static Data[] data;
 
-			public Data (Tool parent, int index, string key, long d, long p) {
+			public Data (Tool parent, int index, string key, long dpsPerLv, long priceFactor) {
 				this.parent = parent;
 				this.level = 0;
 				this.spriteIndex = index;
 				this.key = key;
-				this.dpsPerLv = d;
-				this.priceFactor = p;
+				this.dpsPerLv = dpsPerLv;
+				this.priceFactor = priceFactor;
 			}
 
 			public long NextLevel () {
