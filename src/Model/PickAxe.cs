@@ -30,7 +30,7 @@ namespace Main.Model {
 		}
 
 		public long NextLevelPrice () {
-			return Price (lv+(long)1);
+			return Price (lv+1);
 		}
 
 		public static long DPC (long lv) {
@@ -51,7 +51,7 @@ namespace Main.Model {
 		}
 
 		public string TopRightText () {
-			return string.Format("Lv {0}", (lv+(long)1));
+			return string.Format("Lv {0}", lv+1);
 		}
 
 		public string BottomLeftText () {
@@ -60,9 +60,8 @@ namespace Main.Model {
 
 		public string BottomRightText () {
 			// Shows the gain from the next level: going from 0 to 1 adds 33 DPC.
-			long g = (DPC(lv+(long)1) - DPC(lv));
-			string i = Util.NumberFormatter.format (g);
-			return string.Format("+ {0} DPC", i);
+			long dpcChange = DPC(lv+1) - DPC(lv);
+			return string.Format("+ {0} DPC", Util.NumberFormatter.format (dpcChange));
 		}
 
 		/// <summary>
