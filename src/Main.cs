@@ -28,8 +28,7 @@ namespace Main {
 		}
 
 		public void SaveBool (string key, bool value) {
-			int v = value == true ? 1 : 0;
-			PlayerPrefs.SetInt (key, v);
+			PlayerPrefs.SetInt (key, value ? 1 : 0);
 		}
 
 		public string LoadString (string key) {
