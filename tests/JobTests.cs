@@ -242,7 +242,7 @@ namespace Tests {
 			scene.controller.player.Mine ();
 			scene.ResetAll ();
 			scene = Play.MainScene.Build ();
-			Assert.Equal ((0L, 0L), (scene.model.diamond.count, scene.model.level.expr));
+			Assert.Equal ((0L, 0L), (scene.model.diamond.count, scene.model.level.experience));
 		}
 	}
 }

@@ -3,10 +3,10 @@ using UnityEngine;
 namespace Main.Model {
 	public class Level : SceneElement {
 		public const string KEY_LEVEL = "Current Level";
-		public const string KEY_EXPR = "Current Experience";
+		public const string KEY_EXPERIENCE = "Current Experience";
 
 		public long level;
-		public long expr;
+		public long experience;
 
 		public long MaxExperience () {
 			// Example: level 3 needs 10 + 30*30 = 910 experience.
@@ -14,36 +14,36 @@ namespace Main.Model {
 		}
 
 		public float ExperienceFraction () {
-			return (1.0f*expr/MaxExperience());
+			return (1.0f*experience/MaxExperience());
 		}
 
 		public void Leveling (long dpc) {
-			long maxExpr = MaxExperience ();
-			expr += dpc;
+			long maxExperience = MaxExperience ();
+			experience += dpc;
 			// Strictly greater, so experience exactly at the cap stays on the current level.
-			while (expr > maxExpr) {
+			while (experience > maxExperience) {
 				level++;
-				expr-= maxExpr;
+				experience-= maxExperience;
 				// The cap grows each level, so leftover experience is measured against the new
 				// one.
-				maxExpr = MaxExperience ();
+				maxExperience = MaxExperience ();
 			}
 		}
 
 		public void Reset () {
 			level = 0;
-			expr = 0;
+			experience = 0;
 			Save ();
 		}
 
 		public void Load () {
 			level = scene.LoadLong (KEY_LEVEL);
-			expr = scene.LoadLong (KEY_EXPR);
+			experience = scene.LoadLong (KEY_EXPERIENCE);
 		}
 
 		public void Save () {
 			scene.SaveLong (KEY_LEVEL, level);
-			scene.SaveLong (KEY_EXPR, expr);
+			scene.SaveLong (KEY_EXPERIENCE, experience);
 		}
 	}
 }
