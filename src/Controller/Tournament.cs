@@ -14,10 +14,10 @@ namespace Main.Controller {
 		private void Start () {
 			players = new List<Model.Tournament.Player> ();
 			// GetAIPlayers always returns 99 entries, so the board holds 100 rows with the user.
-			Model.Tournament.Player[] AIPlayers = scene.model.tournament.GetAIPlayers ();
+			Model.Tournament.Player[] aiPlayers = scene.model.tournament.GetAIPlayers ();
 
-			for (int i = 0; i < AIPlayers.Length; i++) {
-				players.Add (AIPlayers[i]);
+			for (int i = 0; i < aiPlayers.Length; i++) {
+				players.Add (aiPlayers[i]);
 			}
 
 			thisPlayer = new Model.Tournament.Player (scene.model.tournament, false, "User");

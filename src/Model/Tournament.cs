@@ -60,10 +60,10 @@ namespace Main.Model {
 				this.ai = ai;
 				this.parent = parent;
 				if (this.ai) {
-					string[] splitedLine = line.Split(' ');
-					this.id = int.Parse(splitedLine[0]);
-					this.percent = double.Parse (splitedLine[1], System.Globalization.CultureInfo.InvariantCulture);
-					this.name = splitedLine[2];
+					string[] splitLine = line.Split(' ');
+					this.id = int.Parse(splitLine[0]);
+					this.percent = double.Parse (splitLine[1], System.Globalization.CultureInfo.InvariantCulture);
+					this.name = splitLine[2];
 				} else {
 					this.name = line;
 				}
@@ -71,15 +71,15 @@ namespace Main.Model {
 
 			public long GetDiamonds () {
 				if (ai) {
-					long maxGoldForAI = 5000000000000L;
+					long maxDiamondsForAI = 5000000000000L;
 					// A bot's daily total is its percent of 5T, spread evenly over the day.
-					long z = (long)(maxGoldForAI * percent);
+					long dailyTotal = (long)(maxDiamondsForAI * percent);
 					System.DateTime dateTime = System.DateTime.Now;
 					int currentTimeInSec = dateTime.Second + dateTime.Minute*60 + dateTime.Hour*3600;
 					int day = 24*60*60;
 					// Integer division first: percent 0.5 gives 2.5T / 86400 = 28935185 per
 					// second, times the seconds since midnight.
-					return ((z / day) * currentTimeInSec);
+					return ((dailyTotal / day) * currentTimeInSec);
 				} else {
 					// The user's score is the current balance, so spending lowers the rank.
 					return parent.scene.model.diamond.count;
