@@ -59,11 +59,6 @@ namespace Main.Model {
 			public long dpsPerLv;
 			public long priceFactor;
 
-			/// <summary>
-			/// Never assigned in this class.
-			/// </summary>
-			private static Data[] data;
-
 			public Data (Tool parent, int index, string key, long dpsPerLv, long priceFactor) {
 				this.parent = parent;
 				this.level = 0;
